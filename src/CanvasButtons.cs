@@ -309,6 +309,18 @@ public class CanvasButtons : MonoBehaviour {
                 }
                 break;
 
+            case 4:
+                if (PlayerPrefs.GetInt("Car4") == 1)
+                {
+                    PlayerPrefs.SetInt("EnableCar", 4);
+                    loading = true;
+                    loadingParticle.gameObject.SetActive(true);
+                    startDriveBtn.active = false;
+                    loadingValue = Application.LoadLevelAsync(PlayerPrefs.GetInt("SelectedScene"));
+                    loadingValue.allowSceneActivation = false;
+                }
+                break;
+
             default:
                 break;
         }
@@ -322,9 +334,9 @@ public class CanvasButtons : MonoBehaviour {
         if (PlayerPrefs.GetInt("TotalCoins") >= 50000 && PlayerPrefs.GetInt("ExperirnceLevel") >= 7)
         {
             audio.PlayOneShot(Resources.Load<AudioClip>("soundeffects/menu button click"));
-            pannel.GetComponent<CanvasScript>().updateCanvas();
             PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 50000);
             PlayerPrefs.SetInt("UnlockScene2", 1);
+            pannel.GetComponent<CanvasScript>().updateCanvas();
         }
     }
 
@@ -333,9 +345,9 @@ public class CanvasButtons : MonoBehaviour {
         if (PlayerPrefs.GetInt("TotalCoins") >= 100000 && PlayerPrefs.GetInt("ExperirnceLevel") >= 15)
         {
             audio.PlayOneShot(Resources.Load<AudioClip>("soundeffects/menu button click"));
-            pannel.GetComponent<CanvasScript>().updateCanvas();
             PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 100000);
             PlayerPrefs.SetInt("UnlockScene3", 1);
+            pannel.GetComponent<CanvasScript>().updateCanvas();
         }
     }
     public void Unlock4()
@@ -343,9 +355,9 @@ public class CanvasButtons : MonoBehaviour {
         if (PlayerPrefs.GetInt("TotalCoins") >= 150000 && PlayerPrefs.GetInt("ExperirnceLevel") >= 23)
         {
             audio.PlayOneShot(Resources.Load<AudioClip>("soundeffects/menu button click"));
-            pannel.GetComponent<CanvasScript>().updateCanvas();
             PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 150000);
             PlayerPrefs.SetInt("UnlockScene4", 1);
+            pannel.GetComponent<CanvasScript>().updateCanvas();
         }
     }
 

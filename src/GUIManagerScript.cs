@@ -104,7 +104,7 @@ public class GUIManagerScript : MonoBehaviour {
 			string goalCounter = string.Empty;
 			switch(gamemanager.stageLevel)
 			{
-			case gamemanager.gameStages.chapter1 :
+			case gamemanager.enStageLevel.bigCoins :
 				goal = "Collect Big Coins";
 				goalCounter = "" + powerUpsTrigger.bigCoinsInc + " / " + bigCoins * (PlayerPrefs.GetInt ("ExperirnceLevel") + 1);
 				if(powerUpsTrigger.bigCoinsInc >= bigCoins * (PlayerPrefs.GetInt ("ExperirnceLevel") + 1))
@@ -113,7 +113,7 @@ public class GUIManagerScript : MonoBehaviour {
 				}
 				
 				break;
-			case gamemanager.gameStages.chapter2 :
+			case gamemanager.enStageLevel.coins :
 				goal = "Collect Coins";
 				goalCounter = "" + powerUpsTrigger.coinsInc + " / " + coins * (PlayerPrefs.GetInt ("ExperirnceLevel") + 1);
 				if(powerUpsTrigger.coinsInc >= coins * (PlayerPrefs.GetInt ("ExperirnceLevel") + 1))
@@ -121,7 +121,7 @@ public class GUIManagerScript : MonoBehaviour {
 					goalAchived = true;
 				}
 				break;
-			case gamemanager.gameStages.chapter3 :
+			case gamemanager.enStageLevel.destroyVehiclesTurbo :
 				goal = "Hit Traffic Using Turbo";
 				goalCounter = "" + powerUpsTrigger.turboInc + " /  " + destroyVehicleTurbo * (PlayerPrefs.GetInt ("ExperirnceLevel") + 1);
 				if(powerUpsTrigger.turboInc >= destroyVehicleTurbo  * (PlayerPrefs.GetInt ("ExperirnceLevel") + 1))
@@ -129,7 +129,7 @@ public class GUIManagerScript : MonoBehaviour {
 					goalAchived = true;
 				}
 				break;
-			case gamemanager.gameStages.chapter4 :
+			case gamemanager.enStageLevel.coverDistance :
 				goal = "Cover Distance";
 				goalCounter = "" + powerUpsTrigger.distanceCovered  + " / " + CoverDistance * (PlayerPrefs.GetInt ("ExperirnceLevel") + 1);
 				if(powerUpsTrigger.distanceCovered >= CoverDistance  * (PlayerPrefs.GetInt ("ExperirnceLevel") + 1))
@@ -137,7 +137,7 @@ public class GUIManagerScript : MonoBehaviour {
 					goalAchived = true;
 				}
 				break;
-			case gamemanager.gameStages.chapter5 :
+			case gamemanager.enStageLevel.destroyVehiclesTruck :
 				goal = "Hit Traffic Using Big Foot";
 				goalCounter = "" + powerUpsTrigger.truckHitCars  + " / " + destroyVehicleTrcuk * (PlayerPrefs.GetInt ("ExperirnceLevel") + 1);
 				if(powerUpsTrigger.truckHitCars >= destroyVehicleTrcuk * (PlayerPrefs.GetInt ("ExperirnceLevel") + 1))
@@ -145,7 +145,7 @@ public class GUIManagerScript : MonoBehaviour {
 					goalAchived = true;
 				}
 				break;
-			case gamemanager.gameStages.chapter6 :
+			case gamemanager.enStageLevel.collectNos :
 				goal = "Collect Turbo Packs";
 				goalCounter = "" + powerUpsTrigger.turboCounter  + " / " + CollectNOS * (PlayerPrefs.GetInt ("ExperirnceLevel") + 1);
 				if(powerUpsTrigger.turboCounter >= CollectNOS * (PlayerPrefs.GetInt ("ExperirnceLevel") + 1))
@@ -153,7 +153,7 @@ public class GUIManagerScript : MonoBehaviour {
 					goalAchived = true;
 				}
 				break;
-			case gamemanager.gameStages.chapter7 :
+			case gamemanager.enStageLevel.destroyPoliceTruck :
 				goal = "Hit Police Cars Using Big Foot";
 				goalCounter = "" + powerUpsTrigger.truchHitPolice  + " / " + destroyPoliceTruck * (PlayerPrefs.GetInt ("ExperirnceLevel") + 1);
 				if(powerUpsTrigger.truchHitPolice >= destroyPoliceTruck * (PlayerPrefs.GetInt ("ExperirnceLevel") + 1))
@@ -161,7 +161,7 @@ public class GUIManagerScript : MonoBehaviour {
 					goalAchived = true;
 				}
 				break;
-			case gamemanager.gameStages.chapter8 :
+			case gamemanager.enStageLevel.collectTruck :
 				goal = "Collect Big Foot";
 				goalCounter = "" + powerUpsTrigger.truckCounter   + " / " + collectTruck * (PlayerPrefs.GetInt ("ExperirnceLevel") + 1);
 				if(powerUpsTrigger.truckCounter >= collectTruck * (PlayerPrefs.GetInt ("ExperirnceLevel") + 1))
@@ -169,7 +169,7 @@ public class GUIManagerScript : MonoBehaviour {
 					goalAchived = true;
 				}
 				break;
-			case gamemanager.gameStages.chapter9 :
+			case gamemanager.enStageLevel.destroyPoliceTurbo :
 				goal = "Hit Police Cars Using Trubo/Shield";
 				goalCounter = "" + powerUpsTrigger.policeCar  + "/" + destroyPoliceTurbo * (PlayerPrefs.GetInt ("ExperirnceLevel") + 1);
 				if(powerUpsTrigger.policeCar >= destroyPoliceTurbo * (PlayerPrefs.GetInt ("ExperirnceLevel") + 1))
@@ -177,7 +177,7 @@ public class GUIManagerScript : MonoBehaviour {
 					goalAchived = true;
 				}
 				break;
-			case gamemanager.gameStages.chapter10 :
+			case gamemanager.enStageLevel.destroyVehiclesShield :
 				goal = "Hit Traffic using Shield";
 				goalCounter = "" + powerUpsTrigger.shieldInc  + " / " + destroyVehiclesShield * (PlayerPrefs.GetInt ("ExperirnceLevel") + 1);
 				if(powerUpsTrigger.shieldInc >= destroyVehiclesShield * (PlayerPrefs.GetInt ("ExperirnceLevel") + 1))
