@@ -75,6 +75,7 @@ public static class Host
 		Player.Frame();
 		Player.Mouse(false, new Vector3(x, Screen.height - y, 0));
 		Player.Frame();
+		Player.Frame();
 	}
 
 	/// <summary>A finger drag across a third of the screen, to the right (1) or left (-1).</summary>
