@@ -30,11 +30,15 @@ public class RuleTests
 	{
 		for (int car = 1; car <= 4; car++)
 		{
-			Game.Load(0, "Car4", car == 4 ? 1 : 0);
+			Game.Load(0, "Car1", 1, "Car2", 1, "Car3", 1, "Car4", 1, "Car" + car, 0);
 			Game.Tap("playBtn");
 			Game.Run("press playScene1", "page " + car, "press PlayCar", "wait 1");
-			Assert.Equal(car == 4 ? 1 : 0, Application.loadedLevel);
+			Assert.Equal(0, Application.loadedLevel);
 		}
+		Game.Load(0, "Car4", 1);
+		Game.Tap("playBtn");
+		Game.Run("press playScene1", "page 4", "press PlayCar", "wait 1");
+		Assert.Equal(1, Application.loadedLevel);
 		Assert.Equal(4, Game.Pref("EnableCar"));
 	}
 
@@ -58,9 +62,9 @@ public class RuleTests
 		{
 			Game.Load(1, "ExperirnceLevel", 1, "TotalDaimonds", 5, "stage", stage);
 			Game.Quiet();
-			powerUpsTrigger.bigCoinsInc = powerUpsTrigger.coinsInc = powerUpsTrigger.turboInc = powerUpsTrigger.distanceCovered = 1000;
-			powerUpsTrigger.truckHitCars = powerUpsTrigger.turboCounter = powerUpsTrigger.truchHitPolice = 1000;
-			powerUpsTrigger.truckCounter = powerUpsTrigger.policeCar = powerUpsTrigger.shieldInc = 1000;
+			powerUpsTrigger.bigCoinsInc = powerUpsTrigger.coinsInc = powerUpsTrigger.turboInc = powerUpsTrigger.distanceCovered = 100000;
+			powerUpsTrigger.truckHitCars = powerUpsTrigger.turboCounter = powerUpsTrigger.truchHitPolice = 100000;
+			powerUpsTrigger.truckCounter = powerUpsTrigger.policeCar = powerUpsTrigger.shieldInc = 100000;
 			Game.Run("wait 0.1");
 			Assert.Equal(stage == 9 ? 10 : 0, Game.Pref("stage"));
 			Assert.Equal(stage == 9 ? 1 : 2, Game.Pref("ExperirnceLevel"));
