@@ -19,8 +19,6 @@ namespace UnityEngine
 
 		public static implicit operator bool(Object o) { return o != null && !o.destroyed; }
 
-		public override string ToString() { return name; }
-
 		/// <summary>Copies the original's whole object tree; references into it point at the copies.</summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
