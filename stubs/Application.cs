@@ -108,7 +108,7 @@ namespace UnityEngine
 	/// <summary>Kept in PlayerPrefs.txt in the working folder, so progress lasts between runs.</summary>
 	public static class PlayerPrefs
 	{
-		const string File = "PlayerPrefs.txt";
+		const string FileName = "PlayerPrefs.txt";
 		static Dictionary<string, string> values;
 
 		static Dictionary<string, string> Values
@@ -118,8 +118,8 @@ namespace UnityEngine
 				if (values == null)
 				{
 					values = new Dictionary<string, string>();
-					if (System.IO.File.Exists(File))
-						foreach (string line in System.IO.File.ReadAllLines(File))
+					if (File.Exists(FileName))
+						foreach (string line in File.ReadAllLines(FileName))
 							values[line.Substring(0, line.IndexOf('\t'))] = line.Substring(line.IndexOf('\t') + 1);
 				}
 				return values;
@@ -138,7 +138,7 @@ namespace UnityEngine
 			if (Values.TryGetValue(key, out old) && old == value)
 				return;
 			Values[key] = value;
-			System.IO.File.WriteAllLines(File, Values.Select(p => p.Key + "\t" + p.Value));
+			File.WriteAllLines(FileName, Values.Select(p => p.Key + "\t" + p.Value));
 		}
 
 		public static int GetInt(string key) { return int.Parse(Get(key, "int ")); }
@@ -149,7 +149,7 @@ namespace UnityEngine
 		public static void DeleteAll()
 		{
 			Values.Clear();
-			System.IO.File.Delete(File);
+			File.Delete(FileName);
 		}
 	}
 

@@ -105,7 +105,7 @@ namespace UnityEngine
 			foreach (GameObject o in objects)
 				o.components.RemoveAll(c => c.destroyed);
 			Time.now += 0.02 * Time.timeScale;
-			foreach (AsyncOperation op in loads.ToList())
+			foreach (AsyncOperation op in loads)
 				if (op.progress < 0.9f)
 					op.progress = (float)Math.Min(9, Math.Round(op.progress * 10) + 1) / 10f;
 				else if (op.allowSceneActivation)
