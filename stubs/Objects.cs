@@ -76,7 +76,13 @@ namespace UnityEngine
 			return value;
 		}
 
+		/// <summary>Takes effect at the end of the frame: until then the object stays as it was.</summary>
 		public static void Destroy(Object obj)
+		{
+			Player.doomed.Add(obj);
+		}
+
+		internal static void DestroyNow(Object obj)
 		{
 			var go = obj as GameObject;
 			if (go == null)
@@ -88,7 +94,7 @@ namespace UnityEngine
 			foreach (Component c in go.components)
 				c.destroyed = true;
 			foreach (Transform child in go.transform.children)
-				Destroy(child.gameObject);
+				DestroyNow(child.gameObject);
 		}
 
 		public static T FindObjectOfType<T>() where T : Object

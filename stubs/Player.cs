@@ -25,6 +25,7 @@ namespace UnityEngine
 		internal static List<Routine> routines = new List<Routine>();
 		internal static readonly List<Call> invokes = new List<Call>();
 		internal static readonly List<AsyncOperation> loads = new List<AsyncOperation>();
+		internal static readonly List<Object> doomed = new List<Object>();
 		internal static int pendingLevel = -1;
 		internal static int frameCount;
 
@@ -98,6 +99,9 @@ namespace UnityEngine
 			Each(behaviours, "OnGUI");
 			screen = GUI.lines;
 
+			foreach (Object o in doomed)
+				Object.DestroyNow(o);
+			doomed.Clear();
 			foreach (GameObject o in objects.Where(o => o.destroyed).ToList())
 				if (o.transform.parent != null)
 					o.transform.parent.children.Remove(o.transform);
@@ -124,6 +128,7 @@ namespace UnityEngine
 			routines.Clear();
 			invokes.Clear();
 			loads.Clear();
+			doomed.Clear();
 			Physics.touching.Clear();
 			Time.levelStart = Time.now;
 			Application.loadedLevel = level;

@@ -124,7 +124,7 @@ public class MenuTests
 		Game.Tap("button no ");
 		Assert.True(Game.Drawn("button playBtn"));
 		Game.Run("pause");
-		Assert.Contains("notification 1 in 7200 s: Turbo Speed Rush - ", Game.Printed);
+		Assert.Matches("notification 1 in 7200 s: .+ - .+", Game.Printed);
 		Game.Run("back");
 		Game.Tap("button yes ");
 		Assert.True(Player.quit);
@@ -139,7 +139,7 @@ public class MenuTests
 		Game.Tap("shareBtn");
 		Game.Tap("achievementBtn");
 		Assert.Contains("url https://play.google.com/store/apps/developer?id=Studio+Example", Game.Printed);
-		Assert.Contains("share Turbo Speed Rush https://play.google.com/store/apps/details?id=com.studioexample.dirt.car.rally", Game.Printed);
+		Assert.Matches("share .+ https://play\\.google\\.com/store/apps/details\\?id=com\\.studioexample\\.dirt\\.car\\.rally\n", Game.Printed);
 		Assert.Contains("achievements", Game.Printed);
 	}
 

@@ -64,6 +64,8 @@ public class RaceTests
 		Game.Run("wait 1");
 		Assert.True(other.transform.position.y > 1);
 		Assert.Equal(1, powerUpsTrigger.shieldInc);
+		Game.Run("wait 3");
+		Assert.False(other);
 	}
 
 	[Fact]
@@ -147,8 +149,9 @@ public class RaceTests
 	{
 		Game.Load(1, "TotalCoins", 100);
 		Game.Quiet();
-		for (GameObject p; (p = GameObject.Find("startPoint")) != null; )
-			Object.Destroy(p);
+		foreach (GameObject p in Object.FindObjectsOfType(typeof(GameObject)))
+			if (p.name == "startPoint")
+				Object.Destroy(p);
 		powerUpsTrigger.coinsInc = 7;
 		Game.Run("wait 21.1");
 		Assert.True(gamemanager.gamefailed);
