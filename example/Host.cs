@@ -124,7 +124,13 @@ public static class Host
 			Console.WriteLine(line);
 		Console.WriteLine("shown: " + string.Join(" ", ShownUi()));
 		GameObject car = GameObject.Find("Car");
-		if (car != null)
-			Console.WriteLine("car at " + car.transform.position + " speed " + car.GetComponent<PlayerControll>().speed);
+		if (car == null)
+			return;
+		BlinkStartScript blink = car.GetComponent<BlinkStartScript>();
+		var models = blink.playeraCar.Concat(new[] { blink.secondCar }).Where(m => m.gameObject.activeInHierarchy).Select(m => m.name);
+		Console.WriteLine("car at " + car.transform.position + " speed " + car.GetComponent<PlayerControll>().speed + " shows " + string.Join(" ", models));
+		foreach (GameObject placed in UnityEngine.Object.FindObjectsOfType(typeof(GameObject)))
+			if (placed.transform.parent == null && placed.name.EndsWith("(Clone)"))
+				Console.WriteLine("  " + placed.name + " at " + placed.transform.position);
 	}
 }

@@ -128,14 +128,31 @@ public static class Levels
 		return pickup;
 	}
 
+	const float Lap = 3000, TurnRadius = 20;
+
+	/// <summary>The point s along the race's circuit: up the z axis from the origin, a half-circle to
+	/// the right, back down beside it, and a half-circle to the start.</summary>
+	static Vector3 Circuit(float s)
+	{
+		float turn = Mathf.PI * TurnRadius, straight = Lap / 2 - turn;
+		s %= Lap;
+		if (s < straight)
+			return new Vector3(0, 0, s);
+		if (s < straight + turn)
+			return new Vector3(TurnRadius - TurnRadius * Mathf.Cos((s - straight) / TurnRadius), 0, straight + TurnRadius * Mathf.Sin((s - straight) / TurnRadius));
+		if (s < Lap - turn)
+			return new Vector3(2 * TurnRadius, 0, Lap - turn - s);
+		return new Vector3(TurnRadius + TurnRadius * Mathf.Cos((s - Lap + turn) / TurnRadius), 0, -TurnRadius * Mathf.Sin((s - Lap + turn) / TurnRadius));
+	}
+
 	public static void Race()
 	{
 		GameObject road = Make("road", null, Vector3.zero, typeof(Renderer), typeof(TextureShifter));
 		road.tag = "waypoint";
 		for (int i = 0; i < 300; i++)
-			Make("waypoint" + i, road.transform, new Vector3(0, 0, 10 * i));
-		for (int z = 300; z < 3000; z += 300)
-			Sphere(Make("startPoint", null, new Vector3(0, 0, z)), 6, true);
+			Make("waypoint" + i, road.transform, Circuit(10 * i)).transform.rotation = Quaternion.LookRotation(Circuit(10 * i + 10) - Circuit(10 * i));
+		foreach (float s in new float[] { 300, 900, 1550, 2150, 2750 })
+			Sphere(Make("startPoint", null, Circuit(s)), 6, true);
 
 		Transform collidepartice = Prefab("collidepartice");
 		GameObject trafficCar = Traffic("traf_car", collidepartice);

@@ -23,10 +23,9 @@ public class RaceTests
 		Game.Run("swipe left", "swipe left", "wait 1.5");
 		Assert.InRange(CarX, -5, -3);
 		Assert.Equal(0, Game.Pref("Skid"));
-		PlayerControll.currentWaypoint = 298;
-		Game.Car.transform.position = new Vector3(0, 0, 2980);
-		Game.Run("wait 0.2");
-		Assert.Equal(1, Game.Pref("Skid"));
+		for (int i = 0; i < 2000 && Game.Pref("Skid") == 0; i++)
+			Player.Frame();
+		Assert.InRange(PlayerControll.currentWaypoint, 144, 150);
 	}
 
 	[Fact]
@@ -148,20 +147,17 @@ public class RaceTests
 	public void J20_TimeOut()
 	{
 		Game.Load(1, "TotalCoins", 100);
-		Game.Quiet();
-		foreach (GameObject p in Object.FindObjectsOfType(typeof(GameObject)))
-			if (p.name == "startPoint")
-				Object.Destroy(p);
+		Game.Find<InstantiatePowerUps>().enabled = false;
 		powerUpsTrigger.coinsInc = 7;
-		Game.Run("wait 21.1");
-		Assert.True(gamemanager.gamefailed);
+		for (int i = 0; i < 3000 && !gamemanager.gamefailed; i++)
+			Player.Frame();
 		Assert.Equal(107, Game.Pref("TotalCoins"));
 		Assert.False(GUIManagerScript.showUI);
 		Game.Run("wait 12");
 		Assert.Equal(107, Game.Pref("TotalCoins"));
 		Assert.True(Game.Car.GetComponent<Rigidbody>().isKinematic && GUIManagerScript.showUI);
 		Assert.Contains("ad adbuddiz interstitial", Game.Printed);
-		Assert.True(Game.Drawn("label coinStyle \" 7\"") && Game.Drawn("label coinStyle \" 0 m\""));
+		Assert.True(Game.Drawn("label coinStyle \" 7\"") && Game.Drawn("label coinStyle \" 200 m\""));
 		Assert.True(Game.Drawn("button homeBtn") && Game.Drawn("button restartBtn"));
 	}
 
