@@ -118,6 +118,14 @@ public static class Host
 		scroll.horizontalNormalizedPosition = (float)page / (scroll.content.childCount - 1);
 	}
 
+	/// <summary>The race car's models (the five cars and the big-foot truck) that are shown.</summary>
+	public static string ModelsShown(GameObject car)
+	{
+		BlinkStartScript blink = car.GetComponent<BlinkStartScript>();
+		var models = blink.playeraCar.Concat(new[] { blink.secondCar }).Where(m => m.gameObject.activeInHierarchy).Select(m => m.name);
+		return string.Join(" ", models);
+	}
+
 	static void Look()
 	{
 		foreach (string line in Player.screen)
@@ -126,9 +134,7 @@ public static class Host
 		GameObject car = GameObject.Find("Car");
 		if (car == null)
 			return;
-		BlinkStartScript blink = car.GetComponent<BlinkStartScript>();
-		var models = blink.playeraCar.Concat(new[] { blink.secondCar }).Where(m => m.gameObject.activeInHierarchy).Select(m => m.name);
-		Console.WriteLine("car at " + car.transform.position + " speed " + car.GetComponent<PlayerControll>().speed + " shows " + string.Join(" ", models));
+		Console.WriteLine("car at " + car.transform.position + " speed " + car.GetComponent<PlayerControll>().speed + " shows " + ModelsShown(car));
 		foreach (GameObject placed in UnityEngine.Object.FindObjectsOfType(typeof(GameObject)))
 			if (placed.transform.parent == null && placed.name.EndsWith("(Clone)"))
 				Console.WriteLine("  " + placed.name + " at " + placed.transform.position);

@@ -11,6 +11,18 @@ public class BlinkStartScript : MonoBehaviour {
 		bool oneTime;
 
 		/// <summary>
+		/// Shows only the car chosen in the showroom. Runs at level load, while the script is still off.
+		/// </summary>
+		void Awake()
+		{
+			index=PlayerPrefs.GetInt("EnableCar");
+			for(int i=0;i<playeraCar.Length;i++)
+			{
+				playeraCar[i].active=(i==index);
+			}
+		}
+
+		/// <summary>
 		/// Blink cycle is 0.5 s: secondCar for the first 0.25 s, then the player car. It blinks for
 		/// 2 s, shows secondCar alone until 13 s, then blinks again.
 		/// </summary>

@@ -102,10 +102,10 @@ public class MenuTests
 	[Fact]
 	public void J8_StartDrive()
 	{
-		Game.Load(0);
+		Game.Load(0, "Car2", 1);
 		Game.Tap("playBtn");
-		Game.Run("press playScene1", "press PlayCar");
-		Assert.Equal(0, Game.Pref("EnableCar"));
+		Game.Run("press playScene1", "page 2", "press PlayCar");
+		Assert.Equal(2, Game.Pref("EnableCar"));
 		Assert.True(Game.Shown("loadingParticle"));
 		Assert.False(Game.Shown("PlayCar"));
 		Game.Run("wait 0.3");
@@ -113,6 +113,8 @@ public class MenuTests
 		Assert.Equal(0, Application.loadedLevel);
 		Game.Run("wait 0.6");
 		Assert.Equal(1, Application.loadedLevel);
+		Game.Run("wait 1");
+		Assert.Equal("playerCar2", Host.ModelsShown(Game.Car));
 	}
 
 	[Fact]

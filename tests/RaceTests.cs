@@ -88,7 +88,7 @@ public class RaceTests
 	[Fact]
 	public void J17_Pickups()
 	{
-		Game.Load(1);
+		Game.Load(1, "EnableCar", 3);
 		Game.Quiet();
 		var spawner = Game.Find<InstantiatePowerUps>();
 		Game.Place(spawner.coins[0], 10);
@@ -105,9 +105,11 @@ public class RaceTests
 		Assert.True(blink.enabled);
 		Game.Run("wait 5");
 		Assert.False(powerUpsTrigger.magnet || powerUpsTrigger.shield || Game.Shown("magnetFx"));
-		Assert.True(powerUpsTrigger.truck && Game.Shown("bigFootCar"));
+		Assert.True(powerUpsTrigger.truck);
+		Assert.Equal("bigFootCar", Host.ModelsShown(Game.Car));
 		Game.Run("wait 11");
-		Assert.False(powerUpsTrigger.truck || blink.enabled || Game.Shown("bigFootCar"));
+		Assert.False(powerUpsTrigger.truck || blink.enabled);
+		Assert.Equal("playerCar3", Host.ModelsShown(Game.Car));
 	}
 
 	[Fact]
