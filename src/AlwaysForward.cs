@@ -51,10 +51,14 @@ public class AlwaysForward : MonoBehaviour {
 		
 		}
 
-		// Only positive boosts decay, by 0.1 per physics step, so a boost of 10 lasts 100 steps.
+		// Boosts and shoves decay toward 0 by 0.1 per physics step, so a boost of 10 lasts 100 steps.
 		if(speedChange>0)
 		{
 			speedChange-=0.1f;
+		}
+		else if(speedChange<=-0.1f)
+		{
+			speedChange+=0.1f;
 		}
 
 		// The aim point is offset sideways by targetx along the waypoint's yaw. For example, yaw 0

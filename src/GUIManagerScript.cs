@@ -91,6 +91,11 @@ public class GUIManagerScript : MonoBehaviour {
 				{
 					Time.timeScale = 1;
 					gamemanager.gamepaused = false;
+					
+					if (sdkVersion != 19 && sdkVersion != 22)
+					{
+						AdsManager.HideBanner();
+					}
 				}
 			}
 		}
@@ -231,7 +236,7 @@ public class GUIManagerScript : MonoBehaviour {
 						Social.localUser.Authenticate((bool success) =>{
 						});
 						
-						switch(PlayerPrefs.GetInt ("ExperirnceLevel") + 1)
+						switch(PlayerPrefs.GetInt ("ExperirnceLevel"))
 						{
 						case 1 :
 							Social.ReportProgress("ACHIEVEMENT_ID_LEVEL_1",100,(bool success) =>{

@@ -90,7 +90,7 @@ public class InstantiatePowerUps : MonoBehaviour
 				Vector3 instantiateposition = new Vector3 (waypoint [(PlayerControll.currentWaypoint+i/10)%(waypoint.Length-2)].position.x + tx * Mathf.Cos (waypoint [(PlayerControll.currentWaypoint+i/10)%(waypoint.Length-2)].transform.rotation.eulerAngles.y * Mathf.PI / 180), waypoint [(PlayerControll.currentWaypoint+i/10)%(waypoint.Length-2)].position.y + 1, waypoint [(PlayerControll.currentWaypoint+i/10)%(waypoint.Length-2)].position.z - tx * Mathf.Sin (waypoint [(PlayerControll.currentWaypoint+i/10)%(waypoint.Length-2)].transform.rotation.eulerAngles.y * Mathf.PI / 180));
 
 				
-				turboTime = Time.timeSinceLevelLoad + turboDutation;
+				truckTime = Time.timeSinceLevelLoad + truckDuration;
 				
 				Transform truckins = (Transform)Instantiate (truckPower[0], instantiateposition, Quaternion.Euler (waypoint [(PlayerControll.currentWaypoint+i/10)%(waypoint.Length-2)].rotation.eulerAngles));
 				truckins.GetComponent<AlwaysForward> ().currentWaypoint = (PlayerControll.currentWaypoint+i/10)%(waypoint.Length-2);

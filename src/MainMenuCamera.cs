@@ -34,7 +34,7 @@ public class MainMenuCamera : MonoBehaviour {
 		}
 		for (int i=0; i<5; i++) {
 			if(i==scroller.GetComponent<UnityEngine.UI.Extensions.ScrollSnap> ().CurrentPage ()){
-				transform.GetChild(i).localScale=new Vector3(Mathf.Lerp(transform.localScale.x,1.2f,.5f),Mathf.Lerp(transform.localScale.y,1.2f,.5f),Mathf.Lerp(transform.localScale.z,1.2f,.5f));
+				transform.GetChild(i).localScale=new Vector3(Mathf.Lerp(transform.GetChild(i).localScale.x,1.2f,.5f),Mathf.Lerp(transform.GetChild(i).localScale.y,1.2f,.5f),Mathf.Lerp(transform.GetChild(i).localScale.z,1.2f,.5f));
 			}else{
 				transform.GetChild(i).localScale=new Vector3(.8f,.8f,.8f);
 

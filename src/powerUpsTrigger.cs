@@ -77,7 +77,7 @@ public class powerUpsTrigger : MonoBehaviour {
 				magnetFx.active=true;
 				magnet=true;
 				StopCoroutine("MagnetRoutine");
-				StartCoroutine(MagnetRoutine(5));
+				StartCoroutine("MagnetRoutine",5);
 			}
 
 
@@ -100,7 +100,7 @@ public class powerUpsTrigger : MonoBehaviour {
 					StopCoroutine("TurboRoutine");
 					// Turbo speed is 75, and TurboRoutine restores 55.
 					transform.GetComponent<PlayerControll>().speed=75;
-					StartCoroutine(TurboRoutine(10));
+					StartCoroutine("TurboRoutine",10);
 				}
 
 			}
@@ -113,7 +113,7 @@ public class powerUpsTrigger : MonoBehaviour {
 				sheildFx.active=true;
 				shield=true;
 				StopCoroutine("ShieldRoutine");
-				StartCoroutine(ShieldRoutine(5));
+				StartCoroutine("ShieldRoutine",5);
 			}
 
 							// check collision of money

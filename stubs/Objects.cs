@@ -271,6 +271,12 @@ namespace UnityEngine
 			Player.Resume(new Player.Routine { owner = this, steps = routine });
 		}
 
+		/// <summary>Starts this behaviour's iterator method of that name with one argument.</summary>
+		public void StartCoroutine(string methodName, object value)
+		{
+			StartCoroutine((IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, new[] { value }));
+		}
+
 		/// <summary>Stops this behaviour's coroutines made by that iterator method.</summary>
 		public void StopCoroutine(string methodName)
 		{

@@ -76,7 +76,7 @@ public class MenuTests
 		Game.Run("press playScene1", "page 2", "wait 2");
 		Transform camera = GameObject.Find("ShowRoomCamera").transform;
 		Assert.InRange(camera.position.x, -318.5f, -317.5f);
-		Assert.Equal(1.1f, camera.GetChild(2).localScale.x, 3);
+		Assert.Equal(1.2f, camera.GetChild(2).localScale.x, 3);
 		Assert.Equal(0.8f, camera.GetChild(1).localScale.x, 3);
 		Assert.True(Game.Shown("UnclockCar2Coins") && Game.Shown("UnclockCar2Daimond"));
 		Assert.False(Game.Shown("UnclockCar1Coins"));

@@ -72,7 +72,7 @@ public class RaceTests
 	{
 		Game.Load(1);
 		var seen = new HashSet<Component>();
-		for (int i = 0; i < 525; i++, Player.Frame())
+		for (int i = 0; i < 640; i++, Player.Frame())
 			foreach (Component p in Object.FindObjectsOfType(typeof(powerUpsScript)).Concat(Object.FindObjectsOfType(typeof(AlwaysForward))))
 				if (!p.name.StartsWith("traf") && seen.Add(p))
 				{
@@ -82,6 +82,7 @@ public class RaceTests
 		var names = new HashSet<string>(seen.Select(p => p.name));
 		Assert.Superset(new HashSet<string> { "magnet(Clone)", "turbo(Clone)", "shield(Clone)", "bon_bigfoot(Clone)" }, names);
 		Assert.True(names.Contains("money(Clone)") || names.Contains("BigCoins(Clone)"));
+		Assert.Equal(3, seen.Count(p => p.name == "turbo(Clone)"));
 		Assert.All(Object.FindObjectsOfType(typeof(powerUpsScript)), p => Assert.True(((powerUpsScript)p).currentWaypoint + 3 >= PlayerControll.currentWaypoint));
 	}
 

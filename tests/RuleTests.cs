@@ -69,7 +69,7 @@ public class RuleTests
 			Assert.Equal(stage == 9 ? 10 : 0, Game.Pref("stage"));
 			Assert.Equal(stage == 9 ? 1 : 2, Game.Pref("ExperirnceLevel"));
 			Assert.Equal(stage == 9 ? 5 : 7, Game.Pref("TotalDaimonds"));
-			Assert.Equal(stage == 10, Game.Printed.Contains("achievement ACHIEVEMENT_ID_LEVEL_3 100"));
+			Assert.Equal(stage == 10, Game.Printed.Contains("achievement ACHIEVEMENT_ID_LEVEL_2 100"));
 		}
 	}
 
