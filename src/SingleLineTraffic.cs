@@ -7,7 +7,7 @@ public class SingleLineTraffic : MonoBehaviour {
 		Leftline,Centerline,Rightline
 	}
 	public GameObject[] trafficcarobj;
-	float zpoistion;
+	float zposition;
 	Transform[] waypoint;
 	public int duration=10;
 	public int distance=100;
@@ -24,8 +24,8 @@ public class SingleLineTraffic : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (!gamemanager.gamefailed && !gamemanager.gamefinished && !gamemanager.gamepaused) {
-			zpoistion=transform.position.z;
-			if(zpoistion%duration<3 && cangenerate){
+			zposition=transform.position.z;
+			if(zposition%duration<3 && cangenerate){
 				cangenerate=false;
 				int k=Random.Range(0,trafficcarobj.Length);
 				Vector3 instantiateposition=new Vector3(waypoint[(PlayerControll.currentWaypoint+distance/10)%(waypoint.Length-2)].position.x+xposition*Mathf.Cos(waypoint[(PlayerControll.currentWaypoint+distance/10)%(waypoint.Length-2)].transform.rotation.eulerAngles.y*Mathf.PI/180),waypoint[(PlayerControll.currentWaypoint+distance/10)%(waypoint.Length-2)].position.y,waypoint[(PlayerControll.currentWaypoint+distance/10)%(waypoint.Length-2)].position.z-xposition*Mathf.Sin(waypoint[(PlayerControll.currentWaypoint+distance/10)%(waypoint.Length-2)].transform.rotation.eulerAngles.y*Mathf.PI/180));		
@@ -44,7 +44,7 @@ public class SingleLineTraffic : MonoBehaviour {
 
 			}
 			
-			if(zpoistion%duration>3){
+			if(zposition%duration>3){
 				cangenerate=true;
 			}
 		}
