@@ -63,9 +63,9 @@ public class AlwaysForward : MonoBehaviour {
 
 		// The aim point is offset sideways by targetx along the waypoint's yaw. For example, yaw 0
 		// gives x+targetx, and yaw 90 gives z-targetx.
-		Vector3 dir = new Vector3 (waypoint [currentWaypoint].position.x + targetx * Mathf.Cos (waypoint [currentWaypoint].transform.rotation.eulerAngles.y * Mathf.PI / 180), waypoint [currentWaypoint].position.y, waypoint [currentWaypoint].position.z - targetx * Mathf.Sin (waypoint [currentWaypoint].transform.rotation.eulerAngles.y * Mathf.PI / 180));
+		Vector3 target = new Vector3 (waypoint [currentWaypoint].position.x + targetx * Mathf.Cos (waypoint [currentWaypoint].transform.rotation.eulerAngles.y * Mathf.PI / 180), waypoint [currentWaypoint].position.y, waypoint [currentWaypoint].position.z - targetx * Mathf.Sin (waypoint [currentWaypoint].transform.rotation.eulerAngles.y * Mathf.PI / 180));
 		transform.Translate (Vector3.forward * (Speed + speedChange) * Time.deltaTime);
-		transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (dir - transform.position), Time.deltaTime * 5);
+		transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (target - transform.position), Time.deltaTime * 5);
 
 		// The coin is awarded once, after the player is more than 2 units ahead in z.
 		if(playercar.transform.position.z-2 >transform.position.z && iscoinadded==false)
