@@ -8,7 +8,7 @@ public class PlayerControll : MonoBehaviour {
 	public static int currentWaypoint;
 	int targetx;
 	public float speed=2;
-	int i;
+	int tapHeld;
 	
 	
 	
@@ -45,21 +45,21 @@ public class PlayerControll : MonoBehaviour {
 			} else {
 				if (Input.GetMouseButton (0)) {
 					
-					if (Input.mousePosition.x >= Screen.width / 2 && i == 0) {
+					if (Input.mousePosition.x >= Screen.width / 2 && tapHeld == 0) {
 						
 						MoveRight ();
-						i=1;
+						tapHeld=1;
 						
 					}
-					if (Input.mousePosition.x < Screen.width / 2 && i == 0) {
+					if (Input.mousePosition.x < Screen.width / 2 && tapHeld == 0) {
 						
 						MoveLeft ();
-						i=1;
+						tapHeld=1;
 					}
 				}
 				
 				if (Input.GetMouseButtonUp (0)) {
-					i=0;
+					tapHeld=0;
 				}
 			}
 			camera.GetComponent<AudioSource> ().volume = 0.15f;
